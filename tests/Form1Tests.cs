@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using PKISignRandomClient;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,7 +30,6 @@ namespace PKISignRandomClient.Tests
         {
             form.Close();
         }
-
 
         T Find<T>(string name) where T : Control
         {
